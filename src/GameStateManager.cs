@@ -262,7 +262,8 @@ public class GameStateManager : MonoBehaviour {
 	public void endRound()
 	{
 		int winningStore = 0;
-		int maxInfluence = 0;
+		// Starts below any bid, so that the first store always takes the lead
+		int maxInfluence = -1;
 		int[] tieList = new int[4];
 		int tieCounter = 0;
 
@@ -271,8 +272,8 @@ public class GameStateManager : MonoBehaviour {
 			//if the storeinfluence is higher than the maxInfluence, then this must be the higher influence
 			if(listOfStores[i].influence > maxInfluence)
 			{				
-				//If tieList 0 is set, that means it won't be emptied every time.. So we need to do that 
-				if(tieList[0] != 0)
+				//If a tie is held, a higher store breaks it.. So we need to empty it
+				if(tieCounter != 0)
 				{
 					tieList[0] = 0;
 					tieList[1] = 0;
@@ -284,8 +285,8 @@ public class GameStateManager : MonoBehaviour {
 				maxInfluence = listOfStores[i].influence;
 				winningStore = i;
 			}
-			//If the special tie holder is empty, then we fill it, the roll determines the win.
-			else if(listOfStores[i].influence == maxInfluence && tieList[1] == 0)
+			//If no tie is held yet, then we fill the tie holder, the roll determines the win.
+			else if(listOfStores[i].influence == maxInfluence && tieCounter == 0)
 			{
 				 	tieList[0] = winningStore;
 				tieList[1] = i;
@@ -301,8 +302,8 @@ public class GameStateManager : MonoBehaviour {
 					tieCounter ++;
 			}
 		}
-		//If the tie list is filled, then SOMEONE tied..
-		if(tieList[0] != 0)
+		//If the tie counter is set, then SOMEONE tied..
+		if(tieCounter != 0)
 		{
 			Debug.Log (tieCounter);
 			// Random.value can return 1.0, which would make the index equal tieCounter; the next

@@ -139,6 +139,22 @@ public class GameTests {
 		Assert.True(GameObject.Find("StartNewRound").GetComponent<Image>().enabled);
 	}
 
+	// Stores are given by their line in StoreNames.txt, one a player.
+	[Theory]
+	[InlineData(new[] { 0, 1, 2, 3 }, new[] { 4, 4, 2, 1 }, new[] { 0, 1 })]
+	[InlineData(new[] { 0, 1, 2, 3 }, new[] { 2, 2, 5, 5 }, new[] { 2, 3 })]
+	[InlineData(new[] { 0, 1, 2, 3 }, new[] { 0, 0, 0, 0 }, new[] { 0, 1, 2, 3 })]
+	[InlineData(new[] { 0, 0, 1, 2 }, new[] { 3, 3, 5, 1 }, new[] { 0 })]
+	public void RoundEndBreaksTiesAtRandomAndAddsBidsOnOneStore(int[] stores, int[] bids, int[] canWin) {
+		HashSet<string> mobbed = new HashSet<string>();
+		for (int seed = 1; seed <= 8; seed++) {
+			StartGame(seed);
+			Round(stores.Select(store => storeNames[store]).ToArray(), bids);
+			mobbed.Add(TextOf("ChoosenStore"));
+		}
+		Assert.Equal(canWin.Select(store => "Mobbed:" + storeNames[store]).OrderBy(text => text), mobbed.OrderBy(text => text));
+	}
+
 	[Fact]
 	public void NewRoundGivesInfluenceAndStartsAgainWithPlayerOne() {
 		StartGame(3);

@@ -13,7 +13,7 @@ public class GameTests {
 	static readonly string[] storeNames = File.ReadAllLines("Assets/StoreNames.txt");
 
 	// Opens the menu and clicks Start. currentPlayerNum is static, and a test may have left a game mid-round.
-	static void StartGame(int seed) {
+	internal static void StartGame(int seed) {
 		GameStateManager.currentPlayerNum = 1;
 		UnityEngine.Random.seed = seed;
 		Program.Open();
@@ -40,7 +40,7 @@ public class GameTests {
 		return GameObject.Find(name).GetComponent<Text>().text;
 	}
 
-	static float PassScreenAlpha() {
+	internal static float PassScreenAlpha() {
 		return GameObject.Find("PassScreen").GetComponent<Renderer>().material.color.a;
 	}
 

@@ -63,15 +63,13 @@ public static class Program {
 
 	static string Click(string name) {
 		GameObject clicked = GameObject.Find(name);
-		if (clicked != null && buttons.TryGetValue(name, out var wiring)) {
-			if (!clicked.GetComponent<Image>().enabled)
-				return name + " is not there.\n";
-			GameObject.Find(wiring.target).SendMessage(wiring.method);
-		} else if (clicked != null) {
-			clicked.SendMessage("OnMouseDown");
-		} else {
+		bool isButton = buttons.TryGetValue(name, out var wiring);
+		if (clicked == null || isButton && !clicked.GetComponent<Image>().enabled)
 			return name + " is not there.\n";
-		}
+		if (isButton)
+			GameObject.Find(wiring.target).SendMessage(wiring.method);
+		else
+			clicked.SendMessage("OnMouseDown");
 		return "";
 	}
 

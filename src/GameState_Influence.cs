@@ -39,14 +39,13 @@ public class GameState_Influence : MonoBehaviour {
 		int[]tiedStores = new int[4];
 		int tiePossibility = 0;
 
-		// The loop stops early once StoreWinner reaches 4.
-		for ( int i = 0; i < 15 && StoreWinner <4; i++) {
+		for ( int i = 0; i < 15; i++) {
 			if (Stores[i] > highest){
 				//It is guaranteed that Store Number i only has one possibility of being the winner at this point
 				//therefore no arrays for storing other possibilities needed.
 				//with that being the cause, tie possibility is set back to zero.
 				//static values can be given to the other two spaces to keep this method intact
-				if (tiedStores[0] != 0){
+				if (tiePossibility != 0){
 					tiedStores[0] = 0;
 					tiedStores[1] = 0;
 					tiedStores[2] = 0;
@@ -62,7 +61,8 @@ public class GameState_Influence : MonoBehaviour {
 			}
 			//if it's not the highest static value, then the possibility of a tie
 			//if both of these are true, then a tie between at least two stores is possible.
-			else if ( Stores[i] == highest && tiedStores[0] != 0 ){
+			//stores without influence never tie.
+			else if ( Stores[i] == highest && tiePossibility == 0 && highest > 0 ){
 				//static value to second array space for a later check
 				tiedStores[0] = StoreWinner;
 				//stores the store number of the second store tie
@@ -75,10 +75,9 @@ public class GameState_Influence : MonoBehaviour {
 				tiePossibility = 2;
 			}
 			//if a tie is already present, more possibilites of ties are run through here
-			else if (Stores[i] == highest){
-				//I made counter hit 1 ahead if a tie is already set up
-				//this resets it back to be easier to deal with
-				int tieCounter = counter-1;
+			else if (Stores[i] == highest && tiePossibility != 0){
+				//the next free space is the number of stores tied so far
+				int tieCounter = tiePossibility;
 				//sets an array space relative to # of possibile tied values to Stores bus number
 				tiedStores[tieCounter] = i;
 				//increments counter
@@ -94,10 +93,9 @@ public class GameState_Influence : MonoBehaviour {
 			}
 		}
 
-		if (tiedStores [0] != 0) {
-			//a temporary random value is given so that it can be minusd 1 later to find out
-			//which store number is the actual store
-			int TieInt = (int)Random.value * tiePossibility - 1;
+		if (tiePossibility != 0) {
+			//a random space among the tied stores, from 0 up to but not including tiePossibility
+			int TieInt = Random.Range (0, tiePossibility);
 			//calculates which store wins based on the random value and 
 			StoreWinner = tiedStores [TieInt];
 		}

@@ -32,15 +32,16 @@ public class ListFromFile : MonoBehaviour {
 		if (!intialized) {
 			// The path is relative to the working directory, so this only finds the file when run
 			// from the project folder.
-			StreamReader theReader = new StreamReader("Assets/StoreNames.txt");
-			// While loop to put names in the arrays
-			line = theReader.ReadLine();
-			while (line != null){
-				AllStores [counter] = line;
-				counter++;
-				line = theReader.ReadLine();	
+			// The using block closes the reader, even when reading throws.
+			using (StreamReader theReader = new StreamReader("Assets/StoreNames.txt")) {
+				// While loop to put names in the arrays
+				line = theReader.ReadLine();
+				while (line != null){
+					AllStores [counter] = line;
+					counter++;
+					line = theReader.ReadLine();	
+				}
 			}
-			theReader.Close ();
 			intialized = true;
 		}	
 	}

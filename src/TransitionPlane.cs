@@ -167,8 +167,8 @@ public class TransitionPlane : MonoBehaviour {
 		// alpha 0.5 takes 2 seconds.
 		currentFODuration = duration * (1 - targetPercent);
 
-		//SHIT IS GO
-		FadeOut = true;
+		//SHIT IS GO, unless it's already opaque and there is nothing left to fade
+		FadeOut = targetPercent < 1f;
 		transitioning = true;
 		startTime = Time.time;
 		returnToPlayer = reportBackToPlayer;
@@ -182,12 +182,11 @@ public class TransitionPlane : MonoBehaviour {
 
 			reset ();
 			targetPercent = renderer.material.color.a;
-			// The duration is scaled by the current alpha, so at alpha 0 it becomes zero and the
-			// step math divides by zero.
+			// The duration is scaled by the current alpha, so a 2-second fade in from alpha 0.5 takes 1 second.
 			currentFIDuration = duration * targetPercent;
 			
-			//SHIT IS GO
-			FadeIn = true;
+			//SHIT IS GO, unless it's already clear and there is nothing left to fade
+			FadeIn = targetPercent > 0f;
 			transitioning = true;
 			startTime = Time.time;
 			//prolly not gonna use this

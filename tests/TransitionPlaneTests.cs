@@ -54,5 +54,15 @@ public class TransitionPlaneTests {
 		Assert.Equal(0.25, PassScreenAlpha(), 2);
 		Engine.Run(0.6f);
 		Assert.InRange(PassScreenAlpha(), -0.05f, 0f);
+
+		// With no way left to go, a timed fade leaves the alpha where it is.
+		plane.setFadedIn();
+		plane.StartFadeInTransition(2f);
+		Engine.Run(0.5f);
+		Assert.Equal(0f, PassScreenAlpha());
+		plane.setAlpha(1f);
+		plane.StartFadeOutTransition(4f);
+		Engine.Run(0.5f);
+		Assert.Equal(1f, PassScreenAlpha());
 	}
 }

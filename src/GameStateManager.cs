@@ -184,8 +184,7 @@ public class GameStateManager : MonoBehaviour {
 			PlayerTurn.GetComponentInChildren<Text>().enabled = true;
 				PlayerTurn.GetComponentInChildren<Text>().text = "It's Player" + currentPlayerNum + "'s Turn";
 			
-						string temp = "Press this when Player " + currentPlayerNum + " is ready";
-			PlayerReadyButton.GetComponentInChildren<Text>().text = temp;
+			PlayerReadyButton.GetComponentInChildren<Text>().text = "Press this when Player " + currentPlayerNum + " is ready";
 		}
 		if (currentPlayerState == PlayerState.chooseStore) {
 
@@ -228,7 +227,7 @@ public class GameStateManager : MonoBehaviour {
 			// while the store gains the slider's live value, both read before the slider is reset
 			// to 1.
 			AllPlayers [currentPlayerNum - 1].influence -= InflunceSlider.GetComponent<Influence> ().returnSliderValue ();
-				CurrentStore.influence += (int)InflunceSlider.GetComponent<Slider>().value; ;
+				CurrentStore.influence += (int)InflunceSlider.GetComponent<Slider>().value;
 			//Resets the Slider back to 1
 			InflunceSlider.GetComponent<Slider>().value = 1;
 
@@ -296,9 +295,8 @@ public class GameStateManager : MonoBehaviour {
 			//If both the special tie holder of both is filled, then we need to add one more to the TieHolder
 			else if(listOfStores[i].influence == maxInfluence)
 			{
-					int temp = tieCounter;
 					Debug.Log ("Tie Counter:" + tieCounter);
-					tieList[temp] = i;
+					tieList[tieCounter] = i;
 					tieCounter ++;
 			}
 		}

@@ -76,10 +76,8 @@ public class GameState_Influence : MonoBehaviour {
 			}
 			//if a tie is already present, more possibilites of ties are run through here
 			else if (Stores[i] == highest && tiePossibility != 0){
-				//the next free space is the number of stores tied so far
-				int tieCounter = tiePossibility;
 				//sets an array space relative to # of possibile tied values to Stores bus number
-				tiedStores[tieCounter] = i;
+				tiedStores[tiePossibility] = i;
 				//increments counter
 				counter++;
 				//tiepossibility is an important parameter to check how many spots we need to randomize.

@@ -82,7 +82,7 @@ public class TransitionPlane : MonoBehaviour {
 		renderer.material.color = c;
 
 
-		//The quaific	ation, if the Alpha bit is 0 or becomes 0 (< 0), then we know that
+		//The qualification, if the Alpha bit is 0 or becomes 0 (< 0), then we know that
 		//it has cleared
 		if (nextStep < endpoint || renderer.material.color.a < 0f) {
 			transitioning = false;
